@@ -1,0 +1,7 @@
+namespace TorleLix.Record
+{
+    /// <summary>
+    /// Handler of bfmpeg.OnFrameCodec; it receives the encoding progress.
+    /// </summary>
+    public delegate void FrameCodec(OnCodecEventArgs e);
+}
