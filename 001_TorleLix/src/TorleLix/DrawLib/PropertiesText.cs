@@ -70,8 +70,8 @@ namespace TorleLix.DrawLib
 			ToolStripItem item = sender as ToolStripItem;
 			string tag = item.Tag.ToString();
 			
-			if (tag == Interop.NativeLibraryLoader.DecodeBase64Text("MAAwADAAMAAwADAA")) IKi1uwpR.Image = J7nmovuSAj2g4KJw.AAtwcLUSq.hl.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBoAGEAdABUAGUAeAB0AGMAbwBsAG8AcgA=")) as System.Drawing.Image; else
-				IKi1uwpR.Image = J7nmovuSAj2g4KJw.AAtwcLUSq.hl.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIA") + tag) as System.Drawing.Image;
+			if (tag == Interop.NativeLibraryLoader.DecodeBase64Text("MAAwADAAMAAwADAA")) IKi1uwpR.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBoAGEAdABUAGUAeAB0AGMAbwBsAG8AcgA=")) as System.Drawing.Image; else
+				IKi1uwpR.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIA") + tag) as System.Drawing.Image;
 			
 			IZN8kwGd = ParseColor(Interop.NativeLibraryLoader.DecodeBase64Text("IwA=") + tag);
 			br.ForeColor = IZN8kwGd;
