@@ -11,41 +11,15 @@ namespace TorleLix.DrawLib
 	{
 		private const int HandleSize = 7;
 
-		private bool selected;
-		private Color stroke = Color.Black;
-		private Color fill = Color.White;
-		private int strokeWidth = 1;
-		private string identifier;
+		public bool Selected { get; set; }
 
-		public bool Selected
-		{
-			get { return selected; }
-			set { selected = value; }
-		}
+		public Color Stroke { get; set; } = Color.Black;
 
-		public Color Stroke
-		{
-			get { return stroke; }
-			set { stroke = value; }
-		}
+		public Color Fill { get; set; } = Color.White;
 
-		public Color Fill
-		{
-			get { return fill; }
-			set { fill = value; }
-		}
+		public int StrokeWidth { get; set; } = 1;
 
-		public int StrokeWidth
-		{
-			get { return strokeWidth; }
-			set { strokeWidth = value; }
-		}
-
-		public string Identifier
-		{
-			get { return identifier; }
-			set { identifier = value; }
-		}
+		public string Identifier { get; set; }
 
 		public abstract int HandleCount { get; }
 
@@ -76,7 +50,7 @@ namespace TorleLix.DrawLib
 
 		public int HitTest(PointF point)
 		{
-			if (selected)
+			if (Selected)
 			{
 				for (int i = 1; i <= HandleCount; i++)
 				{
@@ -94,11 +68,11 @@ namespace TorleLix.DrawLib
 		}
 
 		/// <summary>
-		/// Draws the handles of a selected shape.
+		/// Draws the handles of a Selected shape.
 		/// </summary>
 		public void DrawTracker(Graphics g)
 		{
-			if (!selected)
+			if (!Selected)
 				return;
 			for (int i = 1; i <= HandleCount; i++)
 				g.FillRectangle(Brushes.Black, GetHandleRectangle(i));

@@ -8,48 +8,27 @@ namespace TorleLix.DrawLib
 	/// </summary>
 	public class DrawText : DrawRectangle
 	{
-		private string text;
-		private Font font = SystemFonts.DefaultFont;
-		private Color textColor = Color.Black;
-		private StringFormat format = new StringFormat();
-
 		public DrawText(float x, float y) : base(x, y, 1, 1)
 		{
 		}
 
-		public string Text
-		{
-			get { return text; }
-			set { text = value; }
-		}
+		public string Text { get; set; }
 
-		public Font Font
-		{
-			get { return font; }
-			set { font = value; }
-		}
+		public Font Font { get; set; } = SystemFonts.DefaultFont;
 
-		public Color TextColor
-		{
-			get { return textColor; }
-			set { textColor = value; }
-		}
+		public Color TextColor { get; set; } = Color.Black;
 
-		public StringFormat Format
-		{
-			get { return format; }
-			set { format = value; }
-		}
+		public StringFormat Format { get; set; } = new StringFormat();
 
 		public override void Draw(Graphics g)
 		{
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(Text))
 			{
 				base.Draw(g);
 				return;
 			}
-			using (Brush brush = new SolidBrush(textColor))
-				g.DrawString(text, font, brush, GetNormalizedRectangle(Rectangle), format);
+			using (Brush brush = new SolidBrush(TextColor))
+				g.DrawString(Text, Font, brush, GetNormalizedRectangle(Rectangle), Format);
 		}
 	}
 }
