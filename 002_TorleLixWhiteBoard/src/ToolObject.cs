@@ -31,14 +31,14 @@ namespace TorleLix.WhiteBoard
 
 		public Image GetResourceImageByName(string resName)
 		{
-			return ImageResources.ToolbarImages.dl.GetObject(resName) as Image;
+			return WhiteBoardIcons.ToolbarImages.ResourceSource.GetObject(resName) as Image;
 		}
 
 		protected Stream GetResourceCursorByName(string resName)
 		{
 			// The cursor resource is stored as raw bytes; a missing name makes the MemoryStream
 			// constructor throw.
-			byte[] crc = (byte[])((Object)ImageResources.ToolbarImages.dl.GetObject(resName));
+			byte[] crc = (byte[])((Object)WhiteBoardIcons.ToolbarImages.ResourceSource.GetObject(resName));
 			MemoryStream ms = new MemoryStream(crc);
 			return ms;
 		}

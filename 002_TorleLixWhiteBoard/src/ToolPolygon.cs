@@ -60,7 +60,7 @@ namespace TorleLix.WhiteBoard
 			}
 			catch (Exception ex)
 			{
-                TorleLix.DrawLib.ErrH.Log(StringResources.StringDecoder.AG8ldVgDjg(@"VABvAG8AbABQAG8AbAB5AGcAbwBuAA=="), StringResources.StringDecoder.AG8ldVgDjg(@"TwBuAE0AbwB1AHMAZQA="), ex.ToString(), default(TorleLix.DrawLib.ErrH._LogPriority));
+                TorleLix.DrawLib.ErrH.Log(Interop.NativeLibraryLoader.DecodeBase64Text(@"VABvAG8AbABQAG8AbAB5AGcAbwBuAA=="), Interop.NativeLibraryLoader.DecodeBase64Text(@"TwBuAE0AbwB1AHMAZQA="), ex.ToString(), default(TorleLix.DrawLib.ErrH._LogPriority));
 			}
 		}
 

@@ -83,7 +83,7 @@ namespace WhiteBoardIcons {
                 // The key is produced by the decoder call on every access, and the resource is
                 // fetched again each time. The encoded argument must yield exactly the name stored
                 // in the resource file, or the lookup finds no entry.
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YQByAHIAbwB3AA=="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQByAHIAbwB3AA=="), resourceCulture);
                 // A key with no entry yields null, and the cast passes null through, so callers
                 // must handle a null Bitmap. An entry of a different type makes the cast throw
                 // InvalidCastException.
@@ -96,7 +96,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap02 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YQB0AHQAcgBpAGIAdQB0AGUA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQB0AHQAcgBpAGIAdQB0AGUA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -106,7 +106,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap03 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YgBhAGMAawBnAHIAbwB1AG4AZABDAG8AbABvAHIA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YgBhAGMAawBnAHIAbwB1AG4AZABDAG8AbABvAHIA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -116,7 +116,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap04 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAMAAwADAAMAAwADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADAAMAAwADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -126,7 +126,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap05 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAMAAwADcAMQBDADEA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADcAMQBDADEA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -136,7 +136,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap06 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAMAAwAEEARgA1ADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwAEEARgA1ADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -146,7 +146,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap07 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAMAAxADIAMAA2ADEA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxADIAMAA2ADEA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -156,7 +156,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap08 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAMAAxAEIAMABGADEA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxAEIAMABGADEA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -166,7 +166,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap09 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIANwAwADMAMABBADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIANwAwADMAMABBADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -176,7 +176,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap10 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAOQAyAEQAMQA0AEUA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAOQAyAEQAMQA0AEUA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -186,7 +186,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap11 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIAQwAwADAAMAAwADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAQwAwADAAMAAwADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -196,7 +196,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap12 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIARgBFADAAMAAwADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBFADAAMAAwADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -206,7 +206,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap13 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIARgBGAEMAMAAwADAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEMAMAAwADAA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -216,7 +216,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap14 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIARgBGAEYARgAwADEA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgAwADEA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -226,7 +226,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap15 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwBsAHIARgBGAEYARgBGAEYA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgBGAEYA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -240,7 +240,7 @@ namespace WhiteBoardIcons {
             get {
                 // As with the bitmaps, the name comes from the decoder call on each read and must
                 // match the resource file entry exactly.
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIAQgBpAHQAbQBhAHAA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAQgBpAHQAbQBhAHAA"), resourceCulture);
                 // A missing entry comes back as null rather than an empty array, so callers must
                 // check for null before reading the length. An entry that is not a byte array
                 // makes the cast throw.
@@ -253,7 +253,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource02 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIARQBsAGwAaQBwAHMAZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIARQBsAGwAaQBwAHMAZQA="), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -263,7 +263,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource03 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIATABpAG4AZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIATABpAG4AZQA="), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -273,7 +273,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource04 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIAUABlAG4AYwBpAGwA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABlAG4AYwBpAGwA"), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -283,7 +283,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource05 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIAUABvAGwAeQBIAGEAbgBkAGwAZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABvAGwAeQBIAGEAbgBkAGwAZQA="), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -293,7 +293,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource06 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIAUgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -303,7 +303,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource07 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("YwB1AHIAVABlAHgAdAA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAVABlAHgAdAA="), resourceCulture);
                 return ((byte[])(e));
             }
         }
@@ -313,7 +313,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap16 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZABlAGwAZQB0AGUA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -323,7 +323,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap17 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZABlAGwAZQB0AGUAQQBsAGwA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUAQQBsAGwA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -333,7 +333,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap18 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZQBsAGwAaQBwAHMAZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQBsAGwAaQBwAHMAZQA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -343,7 +343,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap19 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZQByAGEAcwBlAHIA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQByAGEAcwBlAHIA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -353,7 +353,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap20 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZgBvAHIAZQBDAG8AbABvAHIA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgBvAHIAZQBDAG8AbABvAHIA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -363,7 +363,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap21 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("ZgByAGUAZQBMAGkAbgBlAA=="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgByAGUAZQBMAGkAbgBlAA=="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -373,7 +373,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap22 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("aQBtAGEAZwBlAA=="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("aQBtAGEAZwBlAA=="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -383,7 +383,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap23 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("bABpAG4AZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -393,7 +393,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap24 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("bABpAG4AZQBXAGkAZAB0AGgA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQBXAGkAZAB0AGgA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -403,7 +403,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap25 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("bQBvAHYAZQBCAG8AdAB0AG8AbQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBCAG8AdAB0AG8AbQA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -413,7 +413,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap26 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("bQBvAHYAZQBUAG8AcAA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBUAG8AcAA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -423,7 +423,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap27 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cABlAG4AYwBpAGwA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABlAG4AYwBpAGwA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -433,7 +433,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap28 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cABvAGkAbgB0AGUAcgA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABvAGkAbgB0AGUAcgA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -443,7 +443,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap29 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -453,7 +453,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap30 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cwBhAHYAZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBhAHYAZQA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -463,7 +463,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap31 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cwBlAGwAZQBjAHQAQQBsAGwA"), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQAQQBsAGwA"), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -473,7 +473,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap32 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("cwBlAGwAZQBjAHQATgBvAG4AZQA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQATgBvAG4AZQA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
@@ -483,7 +483,7 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap33 {
             get {
-                object e = ResourceSource.GetObject(StringResources.StringDecoder.AG8ldVgDjg("dABlAHgAdAA="), resourceCulture);
+                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("dABlAHgAdAA="), resourceCulture);
                 return ((System.Drawing.Bitmap)(e));
             }
         }
