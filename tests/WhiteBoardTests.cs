@@ -14,14 +14,14 @@ public class WhiteBoardTests : IDisposable
     class Board : DrawCanvas
     {
         public void Down(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
-        public void Move(int x, int y, MouseButtons b = MouseButtons.Left) { OnMouseMove(new MouseEventArgs(b, 0, x, y, 0)); }
+        public void MoveTo(int x, int y, MouseButtons b = MouseButtons.Left) { OnMouseMove(new MouseEventArgs(b, 0, x, y, 0)); }
         public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
         public void Drag(DrawToolType tool, int x1, int y1, int x2, int y2)
         {
             ActiveTool = tool;
             Down(x1, y1);
-            Move((x1 + x2) / 2, (y1 + y2) / 2);
-            Move(x2, y2);
+            MoveTo((x1 + x2) / 2, (y1 + y2) / 2);
+            MoveTo(x2, y2);
             Up(x2, y2);
         }
     }
@@ -93,7 +93,7 @@ public class WhiteBoardTests : IDisposable
         }
         board.ActiveTool = DrawCanvas.DrawToolType.Pencil;
         board.Down(100, 100);
-        foreach (int x in new[] { 105, 130, 160 }) board.Move(x, 105);
+        foreach (int x in new[] { 105, 130, 160 }) board.MoveTo(x, 105);
         board.Up(160, 105);
         Assert.Equal(4, board.GraphicsList[0].HandleCount);
         Assert.Equal(Color.Blue.ToArgb(), Pixel(50, 20).ToArgb());
@@ -118,7 +118,7 @@ public class WhiteBoardTests : IDisposable
 
         board.Drag(DrawCanvas.DrawToolType.Pointer, 30, 30, 50, 40);
         Assert.Equal(new RectangleF(40, 30, 40, 40), rect.GetBounds());
-        board.Move(80, 70, MouseButtons.None);
+        board.MoveTo(80, 70, MouseButtons.None);
         Assert.Equal(Cursors.SizeNWSE, board.Cursor);
         board.Drag(DrawCanvas.DrawToolType.Pointer, 80, 70, 90, 95);
         Assert.Equal(new RectangleF(40, 30, 50, 65), rect.GetBounds());
