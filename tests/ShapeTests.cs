@@ -6,6 +6,18 @@ using Xunit;
 
 public class ShapeTests
 {
+    // A small picture file of one colour.
+    internal static string PictureFile(Color color)
+    {
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+        using (Bitmap picture = new Bitmap(4, 4))
+        {
+            using (Graphics g = Graphics.FromImage(picture)) g.Clear(color);
+            picture.Save(file);
+        }
+        return file;
+    }
+
     [Fact]
     public void HitTestMissesHitsTheBodyAndHandlesOnlyWhenSelected()
     {
@@ -81,12 +93,7 @@ public class ShapeTests
     [Fact]
     public void EachKindColoursItsPixels()
     {
-        string picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
-        using (Bitmap green = new Bitmap(4, 4))
-        {
-            using (Graphics g = Graphics.FromImage(green)) g.Clear(Color.Lime);
-            green.Save(picture);
-        }
+        string picture = PictureFile(Color.Lime);
         DrawText text = new DrawText(0, 0) { Text = "███", TextColor = Color.Red, Font = new Font(FontFamily.GenericSansSerif, 30) };
         text.MoveHandleTo(new Point(100, 60), 5);
         var cases = new Tuple<DrawObject, Point, Point>[] {

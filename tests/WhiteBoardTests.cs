@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TorleLix.DrawLib;
@@ -156,12 +155,7 @@ public class WhiteBoardTests : IDisposable
     [Fact]
     public void ImageToolLoadsTheChosenFileAndCancelTakesTheBoxAway()
     {
-        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
-        using (Bitmap red = new Bitmap(8, 8))
-        {
-            using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-            red.Save(file);
-        }
+        string file = ShapeTests.PictureFile(Color.Red);
         Answer(dialog =>
         {
             All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
