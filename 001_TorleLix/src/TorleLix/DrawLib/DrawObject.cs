@@ -68,7 +68,7 @@ namespace TorleLix.DrawLib
 		}
 
 		/// <summary>
-		/// Draws the handles of a Selected shape.
+		/// Draws the handles of a selected shape.
 		/// </summary>
 		public void DrawTracker(Graphics g)
 		{

@@ -20,7 +20,6 @@ namespace TorleLix.DrawLib
 		public RectangleF Rectangle
 		{
 			get { return rectangle; }
-			set { rectangle = value; }
 		}
 
 		public static RectangleF GetNormalizedRectangle(PointF p1, PointF p2)

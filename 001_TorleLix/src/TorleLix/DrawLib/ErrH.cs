@@ -15,13 +15,10 @@ namespace TorleLix.DrawLib
             High
         }
 
-        private static readonly object logLock = new object();
-
         public static void Log(string module, string method, string message, _LogPriority priority)
         {
             string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + priority + "\t" + module + "\t" + method + "\t" + message + Environment.NewLine;
-            lock (logLock)
-                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorleLix.DrawLib.log"), line);
+            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorleLix.DrawLib.log"), line);
         }
     }
 }
