@@ -62,9 +62,17 @@ class ExampleForm : Form
         }
         bfmpeg codec = new bfmpeg(5, frames);
         codec.OnFrameCodec += e => BeginInvoke((Action)(() => status.Text = "Encoded frames: " + e.CurrentProgress + " of " + frames));
-        codec.StartProcess(dir, "voice.wav", "frame%d.png", region.Width + "x" + region.Height, dir + "board.mp4");
+        try
+        {
+            codec.StartProcess(dir, "voice.wav", "frame%d.png", region.Width + "x" + region.Height, dir + "board.mp4");
+        }
+        catch (Exception ex)
+        {
+            status.Text = "Encoding failed: " + ex.Message;
+            return;
+        }
         Application.DoEvents();
-        status.Text += " - video: " + dir + "board.mp4" + (File.Exists(dir + "board.mp4") ? "" : " (not made)");
+        status.Text += " - video: " + dir + "board.mp4";
     }
 
     [STAThread]

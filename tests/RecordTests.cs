@@ -58,17 +58,40 @@ public class RecordTests
             w.Write("data".ToCharArray()); w.Write(8000);
             for (int i = 0; i < 8000; i++) w.Write((byte)128);
         }
-        // bfmpeg finds the encoder by appending its name to ApplicationBase, which a program's own
-        // domain ends with a separator and xunit's does not, so the encoding runs in such a domain.
-        AppDomain domain = AppDomain.CreateDomain("encoder", null,
-            new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/" });
-        domain.SetData("dir", dir);
-        domain.DoCallBack(Encode);
-        int[] reports = (int[])domain.GetData("reports");
-        AppDomain.Unload(domain);
+        int[] reports = RunEncoder(Bin + "/", dir);
         Assert.True(new FileInfo(dir + "out.mp4").Length > 0);
         Assert.NotEmpty(reports);
         Assert.Equal(6, reports[reports.Length - 1]);
+    }
+
+    [Fact]
+    public void EncodingThrowsWhenTheEncoderIsMissingOrFails()
+    {
+        string dir = NewFolder();
+        // Without the separator the encoder's path names no file.
+        Assert.Throws<System.ComponentModel.Win32Exception>(() => RunEncoder(Bin, dir));
+        // There are no frames and no voice file, so the encoder exits with an error.
+        Assert.Throws<InvalidOperationException>(() => RunEncoder(Bin + "/", dir));
+        Assert.False(File.Exists(dir + "out.mp4"));
+    }
+
+    static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+
+    // bfmpeg finds the encoder by appending its name to ApplicationBase, which a program's own
+    // domain ends with a separator and xunit's does not, so the encoding runs in a domain of its own.
+    static int[] RunEncoder(string applicationBase, string dir)
+    {
+        AppDomain domain = AppDomain.CreateDomain("encoder", null, new AppDomainSetup { ApplicationBase = applicationBase });
+        try
+        {
+            domain.SetData("dir", dir);
+            domain.DoCallBack(Encode);
+            return (int[])domain.GetData("reports");
+        }
+        finally
+        {
+            AppDomain.Unload(domain);
+        }
     }
 
     static void Encode()

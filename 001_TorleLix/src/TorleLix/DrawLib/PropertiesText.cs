@@ -204,8 +204,13 @@ namespace TorleLix.DrawLib
 			if (italic) style |= FontStyle.Italic;
 			if (underline) style |= FontStyle.Underline;
 			
+			// The text box holds the dialog's own font until the first toggle, then the one the last
+			// toggle made, which this one replaces.
+			Font previous = br.Font;
 			IYgZ76AD = new Font(this.Font, style);
 			br.Font = IYgZ76AD;
+			if (previous != this.Font)
+				previous.Dispose();
 		}
 	}
 }

@@ -42,10 +42,11 @@ namespace TorleLix.Record
             
             finally
             {
-                // The graphics object may already be disposed here; calling Dispose twice is
-                // allowed.
+                // The graphics object and the bitmap may already be disposed here; calling Dispose
+                // twice is allowed.
                 if (rectGraphics != null)
                     rectGraphics.Dispose();
+                rectBitmap.Dispose();
             }
         }
     }

@@ -72,8 +72,8 @@ namespace TorleLix.Record
             // output and input streams are never drained or written.
             p.ErrorDataReceived += new DataReceivedEventHandler(process_ErrorDataReceived);
 
-            // Any start or wait failure is swallowed, so the caller gets no sign that encoding
-            // failed.
+            // A start or wait failure reaches the caller, and so does an encoder that exits with an
+            // error code, because then no video was made.
             try
             {
                 p.Start();
@@ -81,8 +81,9 @@ namespace TorleLix.Record
                 // delivered while the tool runs.
                 p.BeginErrorReadLine();
                 p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException("The encoder exited with code " + p.ExitCode + ".");
             }
-            catch { }
             finally
             {
                 p.Close();
