@@ -29,14 +29,14 @@ public class DrawLibTests
             string shownText = null;
             dialog.Shown += (s, e) =>
             {
-                TextBox box = Find<TextBox>(dialog, "br");
+                TextBox box = Find<TextBox>(dialog, "inputTextBox");
                 shownText = box.Text;
                 box.AppendText(" there");
-                ClickLabel(Find<TabPage>(dialog, "GkTVTqED").Controls.OfType<Label>().First());
-                Item(dialog, "IHcltS0B").PerformClick();
-                Item(dialog, "gv").PerformClick();
-                Item(dialog, "IJyfm3F7").PerformClick();
-                ((ToolStripDropDownItem)Item(dialog, "IKi1uwpR")).DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "0000FF").PerformClick();
+                ClickLabel(Find<TabPage>(dialog, "symbolPage6").Controls.OfType<Label>().First());
+                Item(dialog, "boldButton").PerformClick();
+                Item(dialog, "italicButton").PerformClick();
+                Item(dialog, "underlineButton").PerformClick();
+                ((ToolStripDropDownItem)Item(dialog, "colorButton")).DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == "0000FF").PerformClick();
                 Find<Button>(dialog, "okButton").PerformClick();
             };
             Assert.Equal(DialogResult.OK, dialog.ShowDialog());
@@ -92,11 +92,11 @@ public class DrawLibTests
         using (PropertiesText dialog = new PropertiesText())
         {
             dialog.Show();
-            ((ToolStripDropDownItem)Item(dialog, "IKi1uwpR")).DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == tag).PerformClick();
-            if (bold) Item(dialog, "IHcltS0B").PerformClick();
-            if (italic) Item(dialog, "gv").PerformClick();
-            if (underline) Item(dialog, "IJyfm3F7").PerformClick();
-            Find<TextBox>(dialog, "br").Text = "x";
+            ((ToolStripDropDownItem)Item(dialog, "colorButton")).DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == tag).PerformClick();
+            if (bold) Item(dialog, "boldButton").PerformClick();
+            if (italic) Item(dialog, "italicButton").PerformClick();
+            if (underline) Item(dialog, "underlineButton").PerformClick();
+            Find<TextBox>(dialog, "inputTextBox").Text = "x";
             Find<Button>(dialog, "okButton").PerformClick();
             Assert.Equal(Convert.ToInt32(tag, 16), dialog.FontColor.ToArgb() & 0xFFFFFF);
             Assert.Equal(style, dialog.FontText.Style);

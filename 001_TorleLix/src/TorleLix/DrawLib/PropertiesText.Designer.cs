@@ -10,11 +10,11 @@ namespace TorleLix.DrawLib
 		public PropertiesText()
 		{
 			InitializeComponent();
-			gx = string.Empty;
-			IXPHJnTj = string.Empty;
-			gy = new StringFormat();
-			IYgZ76AD = br.Font;
-			IZN8kwGd = br.ForeColor;
+			inputText = string.Empty;
+			selectedSymbol = string.Empty;
+			textAnchor = new StringFormat();
+			fontText = inputTextBox.Font;
+			fontColor = inputTextBox.ForeColor;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -29,18 +29,18 @@ namespace TorleLix.DrawLib
 		private void InitializeComponent()
 		{
 			this.toolStrip = new System.Windows.Forms.ToolStrip();
-			this.IKi1uwpR = new System.Windows.Forms.ToolStripDropDownButton();
-			this.IHcltS0B = new System.Windows.Forms.ToolStripButton();
-			this.gv = new System.Windows.Forms.ToolStripButton();
-			this.IJyfm3F7 = new System.Windows.Forms.ToolStripButton();
-			this.br = new System.Windows.Forms.TextBox();
+			this.colorButton = new System.Windows.Forms.ToolStripDropDownButton();
+			this.boldButton = new System.Windows.Forms.ToolStripButton();
+			this.italicButton = new System.Windows.Forms.ToolStripButton();
+			this.underlineButton = new System.Windows.Forms.ToolStripButton();
+			this.inputTextBox = new System.Windows.Forms.TextBox();
 			this.symbolTabs = new System.Windows.Forms.TabControl();
-			this.bu = new System.Windows.Forms.TabPage();
-			this.B0nH0km8oR0m = new System.Windows.Forms.TabPage();
-			this.ec = new System.Windows.Forms.TabPage();
-			this.EGW92G2s = new System.Windows.Forms.TabPage();
-			this.ff = new System.Windows.Forms.TabPage();
-			this.GkTVTqED = new System.Windows.Forms.TabPage();
+			this.symbolPage1 = new System.Windows.Forms.TabPage();
+			this.symbolPage2 = new System.Windows.Forms.TabPage();
+			this.symbolPage3 = new System.Windows.Forms.TabPage();
+			this.symbolPage4 = new System.Windows.Forms.TabPage();
+			this.symbolPage5 = new System.Windows.Forms.TabPage();
+			this.symbolPage6 = new System.Windows.Forms.TabPage();
 			this.lblZoom = new System.Windows.Forms.Label();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
@@ -50,57 +50,57 @@ namespace TorleLix.DrawLib
 			// 
 			// toolStrip
 			// 
-			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.IKi1uwpR, this.IHcltS0B, this.gv, this.IJyfm3F7 });
+			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.colorButton, this.boldButton, this.italicButton, this.underlineButton });
 			this.toolStrip.Name = "toolStrip";
 			// 
-			// IKi1uwpR: the colour palette; each item's Tag is its colour as hex RRGGBB
+			// colorButton: the colour palette; each item's Tag is its colour as hex RRGGBB
 			// 
-			this.IKi1uwpR.Name = "IKi1uwpR";
-			this.IKi1uwpR.Text = "Colour";
+			this.colorButton.Name = "colorButton";
+			this.colorButton.Text = "Colour";
 			foreach (string hex in new string[] { "000000", "FF0000", "008000", "0000FF", "FFA500", "800080", "808080", "FFFFFF" })
-				this.IKi1uwpR.DropDownItems.Add(CreateColorItem(hex));
+				this.colorButton.DropDownItems.Add(CreateColorItem(hex));
 			// 
-			// IHcltS0B, gv, IJyfm3F7: bold, italic, underline
+			// boldButton, italicButton, underlineButton
 			// 
-			this.IHcltS0B.Name = "IHcltS0B";
-			this.IHcltS0B.Text = "B";
-			this.IHcltS0B.Font = new Font(this.toolStrip.Font, FontStyle.Bold);
-			this.IHcltS0B.Click += new System.EventHandler(this.BoldButton_Click);
-			this.gv.Name = "gv";
-			this.gv.Text = "I";
-			this.gv.Font = new Font(this.toolStrip.Font, FontStyle.Italic);
-			this.gv.Click += new System.EventHandler(this.ItalicButton_Click);
-			this.IJyfm3F7.Name = "IJyfm3F7";
-			this.IJyfm3F7.Text = "U";
-			this.IJyfm3F7.Font = new Font(this.toolStrip.Font, FontStyle.Underline);
-			this.IJyfm3F7.Click += new System.EventHandler(this.UnderlineButton_Click);
+			this.boldButton.Name = "boldButton";
+			this.boldButton.Text = "B";
+			this.boldButton.Font = new Font(this.toolStrip.Font, FontStyle.Bold);
+			this.boldButton.Click += new System.EventHandler(this.BoldButton_Click);
+			this.italicButton.Name = "italicButton";
+			this.italicButton.Text = "I";
+			this.italicButton.Font = new Font(this.toolStrip.Font, FontStyle.Italic);
+			this.italicButton.Click += new System.EventHandler(this.ItalicButton_Click);
+			this.underlineButton.Name = "underlineButton";
+			this.underlineButton.Text = "U";
+			this.underlineButton.Font = new Font(this.toolStrip.Font, FontStyle.Underline);
+			this.underlineButton.Click += new System.EventHandler(this.UnderlineButton_Click);
 			// 
-			// br
+			// inputTextBox
 			// 
-			this.br.Location = new System.Drawing.Point(8, 32);
-			this.br.Multiline = true;
-			this.br.Name = "br";
-			this.br.Size = new System.Drawing.Size(400, 80);
-			this.br.TabIndex = 0;
+			this.inputTextBox.Location = new System.Drawing.Point(8, 32);
+			this.inputTextBox.Multiline = true;
+			this.inputTextBox.Name = "inputTextBox";
+			this.inputTextBox.Size = new System.Drawing.Size(400, 80);
+			this.inputTextBox.TabIndex = 0;
 			// 
 			// symbolTabs: six pages of symbols
 			// 
-			this.symbolTabs.Controls.AddRange(new System.Windows.Forms.Control[] { this.bu, this.B0nH0km8oR0m, this.ec, this.EGW92G2s, this.ff, this.GkTVTqED });
+			this.symbolTabs.Controls.AddRange(new System.Windows.Forms.Control[] { this.symbolPage1, this.symbolPage2, this.symbolPage3, this.symbolPage4, this.symbolPage5, this.symbolPage6 });
 			this.symbolTabs.Location = new System.Drawing.Point(8, 120);
 			this.symbolTabs.Name = "symbolTabs";
 			this.symbolTabs.Size = new System.Drawing.Size(320, 80);
-			this.bu.Name = "bu";
-			this.B0nH0km8oR0m.Name = "B0nH0km8oR0m";
-			this.ec.Name = "ec";
-			this.EGW92G2s.Name = "EGW92G2s";
-			this.ff.Name = "ff";
-			this.GkTVTqED.Name = "GkTVTqED";
-			AddSymbols(this.bu, "1", "§¶•·…‰†‡", this.SymbolLabelPage1_Click);
-			AddSymbols(this.B0nH0km8oR0m, "2", "()[]{}«»", this.SymbolLabelPage2_Click);
-			AddSymbols(this.ec, "3", "+−×÷=≠≤≥", this.SymbolLabelPage3_Click);
-			AddSymbols(this.EGW92G2s, "4", "←↑→↓↖↗↘↙", this.SymbolLabelPage4_Click);
-			AddSymbols(this.ff, "5", "½¼¾²³°±µ", this.SymbolLabelPage5_Click);
-			AddSymbols(this.GkTVTqED, "6", "★☆○●◎◇◆□", this.SymbolLabelPage6_Click);
+			this.symbolPage1.Name = "symbolPage1";
+			this.symbolPage2.Name = "symbolPage2";
+			this.symbolPage3.Name = "symbolPage3";
+			this.symbolPage4.Name = "symbolPage4";
+			this.symbolPage5.Name = "symbolPage5";
+			this.symbolPage6.Name = "symbolPage6";
+			AddSymbols(this.symbolPage1, "1", "§¶•·…‰†‡", this.SymbolLabelPage1_Click);
+			AddSymbols(this.symbolPage2, "2", "()[]{}«»", this.SymbolLabelPage2_Click);
+			AddSymbols(this.symbolPage3, "3", "+−×÷=≠≤≥", this.SymbolLabelPage3_Click);
+			AddSymbols(this.symbolPage4, "4", "←↑→↓↖↗↘↙", this.SymbolLabelPage4_Click);
+			AddSymbols(this.symbolPage5, "5", "½¼¾²³°±µ", this.SymbolLabelPage5_Click);
+			AddSymbols(this.symbolPage6, "6", "★☆○●◎◇◆□", this.SymbolLabelPage6_Click);
 			// 
 			// lblZoom: the hovered symbol, large
 			// 
@@ -127,7 +127,7 @@ namespace TorleLix.DrawLib
 			// 
 			this.CancelButton = this.cancelButton;
 			this.ClientSize = new System.Drawing.Size(416, 244);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.br, this.symbolTabs, this.lblZoom, this.okButton, this.cancelButton, this.toolStrip });
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.inputTextBox, this.symbolTabs, this.lblZoom, this.okButton, this.cancelButton, this.toolStrip });
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -170,26 +170,26 @@ namespace TorleLix.DrawLib
 		}
 
 		private ToolStrip toolStrip;
-		private ToolStripDropDownButton IKi1uwpR;
-		private ToolStripButton IHcltS0B;
-		private ToolStripButton gv;
-		private ToolStripButton IJyfm3F7;
-		private TextBox br;
+		private ToolStripDropDownButton colorButton;
+		private ToolStripButton boldButton;
+		private ToolStripButton italicButton;
+		private ToolStripButton underlineButton;
+		private TextBox inputTextBox;
 		private TabControl symbolTabs;
-		private TabPage bu;
-		private TabPage B0nH0km8oR0m;
-		private TabPage ec;
-		private TabPage EGW92G2s;
-		private TabPage ff;
-		private TabPage GkTVTqED;
+		private TabPage symbolPage1;
+		private TabPage symbolPage2;
+		private TabPage symbolPage3;
+		private TabPage symbolPage4;
+		private TabPage symbolPage5;
+		private TabPage symbolPage6;
 		private Label lblZoom;
 		private Button okButton;
 		private Button cancelButton;
 
-		private StringFormat gy;
-		private string gx;
-		private Font IYgZ76AD;
-		private Color IZN8kwGd;
-		private string IXPHJnTj;
+		private StringFormat textAnchor;
+		private string inputText;
+		private Font fontText;
+		private Color fontColor;
+		private string selectedSymbol;
 	}
 }

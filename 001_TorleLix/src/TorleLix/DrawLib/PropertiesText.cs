@@ -9,37 +9,37 @@ namespace TorleLix.DrawLib
 		public System.Drawing.StringFormat TextAnchor {
 			
 			get {
-				return gy;
+				return textAnchor;
 			}
 			set {
-				gy = value;
+				textAnchor = value;
 			}
 		}
 		public string InputText {
 			
 			get {
-				return gx;
+				return inputText;
 			}
 			set {
-				gx = value;
+				inputText = value;
 			}
 		}
 		public System.Drawing.Font FontText {
 			
 			get {
-				return IYgZ76AD;
+				return fontText;
 			}
 			set {
-				IYgZ76AD = value;
+				fontText = value;
 			}
 		}
 		public System.Drawing.Color FontColor {
 			
 			get {
-				return IZN8kwGd;
+				return fontColor;
 			}
 			set {
-				IZN8kwGd = value;
+				fontColor = value;
 			}
 		}
 		
@@ -62,35 +62,34 @@ namespace TorleLix.DrawLib
 				blue = (value >> 16) & 0xFF;
 			}
 			
-			Color color = Color.FromArgb (red, green, blue);
-			return color;
+			return Color.FromArgb (red, green, blue);
 		}
 		void ColorItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripItem item = sender as ToolStripItem;
 			string tag = item.Tag.ToString();
 			
-			if (tag == Interop.NativeLibraryLoader.DecodeBase64Text("MAAwADAAMAAwADAA")) IKi1uwpR.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBoAGEAdABUAGUAeAB0AGMAbwBsAG8AcgA=")) as System.Drawing.Image; else
-				IKi1uwpR.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIA") + tag) as System.Drawing.Image;
+			if (tag == Interop.NativeLibraryLoader.DecodeBase64Text("MAAwADAAMAAwADAA")) colorButton.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBoAGEAdABUAGUAeAB0AGMAbwBsAG8AcgA=")) as System.Drawing.Image; else
+				colorButton.Image = BitmapAssets.ImageResource.ResourceManager.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIA") + tag) as System.Drawing.Image;
 			
-			IZN8kwGd = ParseColor(Interop.NativeLibraryLoader.DecodeBase64Text("IwA=") + tag);
-			br.ForeColor = IZN8kwGd;
+			fontColor = ParseColor(Interop.NativeLibraryLoader.DecodeBase64Text("IwA=") + tag);
+			inputTextBox.ForeColor = fontColor;
 		}
 		void PropertiesText_Load(object sender, System.EventArgs e)
 		{
-			br.Text = gx;
-			br.Focus();
+			inputTextBox.Text = inputText;
+			inputTextBox.Focus();
 		}
 		void OkButton_Click(object sender, System.EventArgs e)
 		{
 			
-			if (br.Text.Length == 0)
+			if (inputTextBox.Text.Length == 0)
 			{
 				DialogResult = System.Windows.Forms.DialogResult.None;
 				MessageBox.Show(Interop.NativeLibraryLoader.DecodeBase64Text(""), Interop.NativeLibraryLoader.DecodeBase64Text(""));
 			}
 			else
-				InputText = br.Text;
+				InputText = inputTextBox.Text;
 		}
 		void CancelButton_Click(object sender, System.EventArgs e)
 		{
@@ -113,66 +112,66 @@ namespace TorleLix.DrawLib
 		}
 		void SymbolLabel_MouseLeave(object sender, System.EventArgs e)
 		{
-			lblZoom.Text = IXPHJnTj;
+			lblZoom.Text = selectedSymbol;
 		}
 		void SymbolLabelPage1_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(bu.Controls);
+			ResetLabels(symbolPage1.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		void SymbolLabelPage2_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(B0nH0km8oR0m.Controls);
+			ResetLabels(symbolPage2.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		void SymbolLabelPage3_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(ec.Controls);
+			ResetLabels(symbolPage3.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		void SymbolLabelPage4_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(EGW92G2s.Controls);
+			ResetLabels(symbolPage4.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		void SymbolLabelPage5_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(ff.Controls);
+			ResetLabels(symbolPage5.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		void SymbolLabelPage6_Click(object sender, System.EventArgs e)
 		{
-			ResetLabels(GkTVTqED.Controls);
+			ResetLabels(symbolPage6.Controls);
 			Label label = (Label)sender;
 			label.BackColor = Color.Blue;
 			label.ForeColor = Color.White;
-			IXPHJnTj = label.Text;
-			br.AppendText(IXPHJnTj);
+			selectedSymbol = label.Text;
+			inputTextBox.AppendText(selectedSymbol);
 			DialogResult = System.Windows.Forms.DialogResult.None;
 		}
 		
@@ -180,24 +179,24 @@ namespace TorleLix.DrawLib
 		
 		void BoldButton_Click(object sender, System.EventArgs e)
 		{
-			IHcltS0B.Checked = !IHcltS0B.Checked;
+			boldButton.Checked = !boldButton.Checked;
 			UpdateFontStyle();
 		}
 		void ItalicButton_Click(object sender, System.EventArgs e)
 		{
-			gv.Checked = !gv.Checked;
+			italicButton.Checked = !italicButton.Checked;
 			UpdateFontStyle();
 		}
 		void UnderlineButton_Click(object sender, System.EventArgs e)
 		{
-			IJyfm3F7.Checked = !IJyfm3F7.Checked;
+			underlineButton.Checked = !underlineButton.Checked;
 			UpdateFontStyle();
 		}
 		void UpdateFontStyle()
 		{
-			bool bold = IHcltS0B.Checked;
-			bool italic = gv.Checked;
-			bool underline = IJyfm3F7.Checked;
+			bool bold = boldButton.Checked;
+			bool italic = italicButton.Checked;
+			bool underline = underlineButton.Checked;
 			FontStyle style = FontStyle.Regular;
 			
 			if (bold) style = FontStyle.Bold;
@@ -206,9 +205,9 @@ namespace TorleLix.DrawLib
 			
 			// The text box holds the dialog's own font until the first toggle, then the one the last
 			// toggle made, which this one replaces.
-			Font previous = br.Font;
-			IYgZ76AD = new Font(this.Font, style);
-			br.Font = IYgZ76AD;
+			Font previous = inputTextBox.Font;
+			fontText = new Font(this.Font, style);
+			inputTextBox.Font = fontText;
 			if (previous != this.Font)
 				previous.Dispose();
 		}
