@@ -24,18 +24,18 @@ namespace TorleLix.Record
         }
 
 
-        private int mFrame;
+        private int mTotalFrame;
 
-        private int mFreameRate;
+        private int mFrameRate;
         private string mStrDuration;
-        private string mStrInfile;
+        private string mStrEncoderFile;
         public bfmpeg(int iFrameRate, int iTotalFrame)
         {
             // The encoder executable is expected beside the application, in the application base
             // directory.
-            mStrInfile = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "TorleLixMpeg.exe";
-            mFreameRate = iFrameRate;
-            mFrame = iTotalFrame;
+            mStrEncoderFile = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "TorleLixMpeg.exe";
+            mFrameRate = iFrameRate;
+            mTotalFrame = iTotalFrame;
             // Duration rounds up to whole seconds, so a partial final second still counts: 250
             // frames at 25 fps gives 10, 251 gives 11. A zero frame rate throws here.
             int duration = iTotalFrame / iFrameRate;
@@ -55,11 +55,11 @@ namespace TorleLix.Record
             strOutVideo = StripQuotes(strOutVideo);
 
             Process p = new Process();
-            p.StartInfo.FileName = mStrInfile;
+            p.StartInfo.FileName = mStrEncoderFile;
             // Voice and image paths are joined directly to the data path, so strDataPath must end
             // with a separator.
             p.StartInfo.Arguments =
-                NativeInterop.NativeBridge.DecodeBase64Unicode("LQB2AG8AbAAgADEANQAwACAALQBpACAAIgA=") + strDataPath + strVoiceFile + NativeInterop.NativeBridge.DecodeBase64Unicode("IgAgAC0AZgAgAGkAbQBhAGcAZQAyACAALQByACAA") + mFreameRate +
+                NativeInterop.NativeBridge.DecodeBase64Unicode("LQB2AG8AbAAgADEANQAwACAALQBpACAAIgA=") + strDataPath + strVoiceFile + NativeInterop.NativeBridge.DecodeBase64Unicode("IgAgAC0AZgAgAGkAbQBhAGcAZQAyACAALQByACAA") + mFrameRate +
                 NativeInterop.NativeBridge.DecodeBase64Unicode("IAAtAGkAIAAiAA==") + strDataPath + strImageFile + NativeInterop.NativeBridge.DecodeBase64Unicode("IgAgAC0AcwAgAA==") + strSize + NativeInterop.NativeBridge.DecodeBase64Unicode("IAAtAHkAIAAtAHYAYwBvAGQAZQBjACAAbQBwAGUAZwA0ACAALQB0ACAA") + mStrDuration + NativeInterop.NativeBridge.DecodeBase64Unicode("IAAiAA==") + strOutVideo + NativeInterop.NativeBridge.DecodeBase64Unicode("IgA=");
 
             p.StartInfo.UseShellExecute = false;
@@ -105,7 +105,7 @@ namespace TorleLix.Record
                 if (e.Data.Contains(NativeInterop.NativeBridge.DecodeBase64Unicode("dgBpAGQAZQBvADoA")) && e.Data.Contains(NativeInterop.NativeBridge.DecodeBase64Unicode("bQB1AHgAaQBuAGcAIABvAHYAZQByAGgAZQBhAGQA")))
                 {
                     OnCodecEventArgs ce = new OnCodecEventArgs();
-                    ce.CurrentProgress = this.mFrame;
+                    ce.CurrentProgress = this.mTotalFrame;
                     // The delegate is copied first so a handler removed on another thread cannot
                     // leave it null between the check and the call.
                     FrameCodec handler = mOnFrameCodec;
