@@ -16,8 +16,7 @@ namespace TorleLix.WhiteBoard
 		/// </summary>
 		public ToolImage(DrawCanvas drawArea, string imgFile, float pX, float pY, float imgWidth, float imgHeight)
 		{
-			DrawImage di = new DrawImage(imgFile, pX, pY, imgWidth, imgHeight);
-			AddNewObject(drawArea, di);
+			AddNewObject(drawArea, new DrawImage(imgFile, pX, pY, imgWidth, imgHeight));
 		}
 
 		public override void OnMouseDown(DrawCanvas drawArea, MouseEventArgs e)

@@ -38,9 +38,8 @@ namespace TorleLix.WhiteBoard
 		{
 			// The cursor resource is stored as raw bytes; a missing name makes the MemoryStream
 			// constructor throw.
-			byte[] crc = (byte[])((Object)WhiteBoardIcons.ToolbarImages.ResourceSource.GetObject(resName));
-			MemoryStream ms = new MemoryStream(crc);
-			return ms;
+			byte[] cursorBytes = (byte[])WhiteBoardIcons.ToolbarImages.ResourceSource.GetObject(resName);
+			return new MemoryStream(cursorBytes);
 		}
 
 		public override void OnMouseUp(DrawCanvas drawArea, MouseEventArgs e)

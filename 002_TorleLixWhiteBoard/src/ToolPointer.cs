@@ -15,7 +15,7 @@ namespace TorleLix.WhiteBoard
 		
 		private int tmpHandleNumber;
 		
-		private ToolPointer.PointerState selectMode = ToolPointer.PointerState.Idle;
+		private PointerState selectMode = PointerState.Idle;
 		
 		private PointF lastPoint = new PointF(0, 0);
 		
@@ -27,7 +27,7 @@ namespace TorleLix.WhiteBoard
 
 		public override void OnMouseDown(DrawCanvas drawArea, MouseEventArgs e)
 		{
-			this.selectMode = ToolPointer.PointerState.Idle;
+			this.selectMode = PointerState.Idle;
 			drawArea.moveFlag = false;
 			PointF ptNew = new Point(e.X, e.Y);
 			int numSel = drawArea.GraphicsList.SelectionCount;
@@ -39,7 +39,7 @@ namespace TorleLix.WhiteBoard
 				int handleNumber = o.HitTest(ptNew);
 				if (handleNumber > 0)
 				{
-					this.selectMode = ToolPointer.PointerState.ResizeHandle;
+					this.selectMode = PointerState.ResizeHandle;
 					drawArea.moveFlag = false;
 					drawArea.resizeHandleNumber = handleNumber;
 					tmpDrawObject = o;
@@ -49,7 +49,7 @@ namespace TorleLix.WhiteBoard
 					break;
 				}
 			}
-			if (this.selectMode == ToolPointer.PointerState.Idle)
+			if (this.selectMode == PointerState.Idle)
 			{
 				int nCount = drawArea.GraphicsList.Count;
 				DrawObject o = null;
@@ -64,7 +64,7 @@ namespace TorleLix.WhiteBoard
 				}
 				if (o != null)
 				{
-					this.selectMode = ToolPointer.PointerState.MoveSelection;
+					this.selectMode = PointerState.MoveSelection;
 					drawArea.moveFlag = true;
 					drawArea.resizeHandleNumber = 0;
 					// Without Ctrl, clicking an unselected object replaces the selection. Clicking
@@ -76,12 +76,12 @@ namespace TorleLix.WhiteBoard
 					drawArea.Cursor = Cursors.SizeAll;
 				}
 			}
-			if (this.selectMode == ToolPointer.PointerState.Idle)
+			if (this.selectMode == PointerState.Idle)
 			{
 				// With Ctrl held, the current selection is kept and the box adds to it.
 				if ((Control.ModifierKeys & Keys.Control) == 0)
 					drawArea.GraphicsList.UnselectAll();
-				this.selectMode = ToolPointer.PointerState.NetSelect;
+				this.selectMode = PointerState.NetSelect;
 				drawArea.moveFlag = false;
 				drawArea.DrawNetRectangle = true;
 			}
@@ -125,7 +125,7 @@ namespace TorleLix.WhiteBoard
 				drawArea.yDistance += yDelta;
 				lastPoint.X = e.X;
 				lastPoint.Y = e.Y;
-				if (this.selectMode == ToolPointer.PointerState.ResizeHandle)
+				if (this.selectMode == PointerState.ResizeHandle)
 				{
 					if (tmpDrawObject != null)
 					{
@@ -134,7 +134,7 @@ namespace TorleLix.WhiteBoard
 						drawArea.Refresh();
 					}
 				}
-				if (this.selectMode == ToolPointer.PointerState.MoveSelection)
+				if (this.selectMode == PointerState.MoveSelection)
 				{
 					int numSel = drawArea.GraphicsList.SelectionCount;
 					for (int i = 0; i < numSel; i++)
@@ -145,7 +145,7 @@ namespace TorleLix.WhiteBoard
 					drawArea.SetDirty();
 					drawArea.Refresh();
 				}
-				if (this.selectMode == ToolPointer.PointerState.NetSelect)
+				if (this.selectMode == PointerState.NetSelect)
 				{
 					drawArea.NetRectangle = DrawRectangle.GetNormalizedRectangle(startPoint, lastPoint);
 					drawArea.Refresh();
@@ -155,10 +155,10 @@ namespace TorleLix.WhiteBoard
 
 		public override void OnMouseUp(DrawCanvas drawArea, MouseEventArgs e)
 		{
-			if (this.selectMode == ToolPointer.PointerState.NetSelect)
+			if (this.selectMode == PointerState.NetSelect)
 			{
 				drawArea.GraphicsList.SelectInRectangle(drawArea.NetRectangle);
-				this.selectMode = ToolPointer.PointerState.Idle;
+				this.selectMode = PointerState.Idle;
 				drawArea.DrawNetRectangle = false;
 			}
 			// Normalize runs once, when a resize ends. Clearing the reference stops later drags

@@ -60,7 +60,7 @@ namespace TorleLix.WhiteBoard
 			}
 			catch (Exception ex)
 			{
-                TorleLix.DrawLib.ErrH.Log(Interop.NativeLibraryLoader.DecodeBase64Text(@"VABvAG8AbABQAG8AbAB5AGcAbwBuAA=="), Interop.NativeLibraryLoader.DecodeBase64Text(@"TwBuAE0AbwB1AHMAZQA="), ex.ToString(), default(TorleLix.DrawLib.ErrH._LogPriority));
+                ErrH.Log(Interop.NativeLibraryLoader.DecodeBase64Text(@"VABvAG8AbABQAG8AbAB5AGcAbwBuAA=="), Interop.NativeLibraryLoader.DecodeBase64Text(@"TwBuAE0AbwB1AHMAZQA="), ex.ToString(), ErrH._LogPriority.Low);
 			}
 		}
 

@@ -47,8 +47,8 @@ namespace WhiteBoardIcons {
                     // this assembly. It is taken from this string, not from the WhiteBoardIcons
                     // namespace the class lives in. If nothing matches, lookups throw
                     // MissingManifestResourceException.
-                    global::System.Resources.ResourceManager e = new global::System.Resources.ResourceManager("TorleLix.WhiteBoard.Properties.Resources", typeof(ToolbarImages).Assembly);
-                    resourceMan = e;
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("TorleLix.WhiteBoard.Properties.Resources", typeof(ToolbarImages).Assembly);
+                    resourceMan = temp;
                 }
                 return resourceMan;
             }
@@ -83,11 +83,11 @@ namespace WhiteBoardIcons {
                 // The key is produced by the decoder call on every access, and the resource is
                 // fetched again each time. The encoded argument must yield exactly the name stored
                 // in the resource file, or the lookup finds no entry.
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQByAHIAbwB3AA=="), resourceCulture);
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQByAHIAbwB3AA=="), resourceCulture);
                 // A key with no entry yields null, and the cast passes null through, so callers
                 // must handle a null Bitmap. An entry of a different type makes the cast throw
                 // InvalidCastException.
-                return ((System.Drawing.Bitmap)(e));
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -96,8 +96,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap02 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQB0AHQAcgBpAGIAdQB0AGUA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YQB0AHQAcgBpAGIAdQB0AGUA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -106,8 +106,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap03 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YgBhAGMAawBnAHIAbwB1AG4AZABDAG8AbABvAHIA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YgBhAGMAawBnAHIAbwB1AG4AZABDAG8AbABvAHIA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -116,8 +116,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap04 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADAAMAAwADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADAAMAAwADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -126,8 +126,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap05 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADcAMQBDADEA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwADcAMQBDADEA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -136,8 +136,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap06 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwAEEARgA1ADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAwAEEARgA1ADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -146,8 +146,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap07 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxADIAMAA2ADEA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxADIAMAA2ADEA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -156,8 +156,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap08 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxAEIAMABGADEA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAMAAxAEIAMABGADEA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -166,8 +166,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap09 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIANwAwADMAMABBADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIANwAwADMAMABBADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -176,8 +176,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap10 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAOQAyAEQAMQA0AEUA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAOQAyAEQAMQA0AEUA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -186,8 +186,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap11 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAQwAwADAAMAAwADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIAQwAwADAAMAAwADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -196,8 +196,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap12 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBFADAAMAAwADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBFADAAMAAwADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -206,8 +206,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap13 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEMAMAAwADAA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEMAMAAwADAA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -216,8 +216,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap14 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgAwADEA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgAwADEA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -226,8 +226,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap15 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgBGAEYA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwBsAHIARgBGAEYARgBGAEYA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -240,11 +240,11 @@ namespace WhiteBoardIcons {
             get {
                 // As with the bitmaps, the name comes from the decoder call on each read and must
                 // match the resource file entry exactly.
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAQgBpAHQAbQBhAHAA"), resourceCulture);
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAQgBpAHQAbQBhAHAA"), resourceCulture);
                 // A missing entry comes back as null rather than an empty array, so callers must
                 // check for null before reading the length. An entry that is not a byte array
                 // makes the cast throw.
-                return ((byte[])(e));
+                return ((byte[])(obj));
             }
         }
         
@@ -253,8 +253,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource02 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIARQBsAGwAaQBwAHMAZQA="), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIARQBsAGwAaQBwAHMAZQA="), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -263,8 +263,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource03 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIATABpAG4AZQA="), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIATABpAG4AZQA="), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -273,8 +273,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource04 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABlAG4AYwBpAGwA"), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABlAG4AYwBpAGwA"), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -283,8 +283,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource05 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABvAGwAeQBIAGEAbgBkAGwAZQA="), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUABvAGwAeQBIAGEAbgBkAGwAZQA="), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -293,8 +293,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource06 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAUgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -303,8 +303,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static byte[] ByteResource07 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAVABlAHgAdAA="), resourceCulture);
-                return ((byte[])(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("YwB1AHIAVABlAHgAdAA="), resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -313,8 +313,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap16 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -323,8 +323,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap17 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUAQQBsAGwA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZABlAGwAZQB0AGUAQQBsAGwA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -333,8 +333,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap18 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQBsAGwAaQBwAHMAZQA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQBsAGwAaQBwAHMAZQA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -343,8 +343,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap19 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQByAGEAcwBlAHIA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZQByAGEAcwBlAHIA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -353,8 +353,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap20 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgBvAHIAZQBDAG8AbABvAHIA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgBvAHIAZQBDAG8AbABvAHIA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -363,8 +363,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap21 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgByAGUAZQBMAGkAbgBlAA=="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("ZgByAGUAZQBMAGkAbgBlAA=="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -373,8 +373,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap22 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("aQBtAGEAZwBlAA=="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("aQBtAGEAZwBlAA=="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -383,8 +383,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap23 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -393,8 +393,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap24 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQBXAGkAZAB0AGgA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bABpAG4AZQBXAGkAZAB0AGgA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -403,8 +403,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap25 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBCAG8AdAB0AG8AbQA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBCAG8AdAB0AG8AbQA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -413,8 +413,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap26 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBUAG8AcAA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("bQBvAHYAZQBUAG8AcAA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -423,8 +423,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap27 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABlAG4AYwBpAGwA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABlAG4AYwBpAGwA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -433,8 +433,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap28 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABvAGkAbgB0AGUAcgA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cABvAGkAbgB0AGUAcgA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -443,8 +443,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap29 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cgBlAGMAdABhAG4AZwBsAGUA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -453,8 +453,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap30 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBhAHYAZQA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBhAHYAZQA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -463,8 +463,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap31 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQAQQBsAGwA"), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQAQQBsAGwA"), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -473,8 +473,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap32 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQATgBvAG4AZQA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("cwBlAGwAZQBjAHQATgBvAG4AZQA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -483,8 +483,8 @@ namespace WhiteBoardIcons {
         /// </summary>
         internal static System.Drawing.Bitmap IconBitmap33 {
             get {
-                object e = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("dABlAHgAdAA="), resourceCulture);
-                return ((System.Drawing.Bitmap)(e));
+                object obj = ResourceSource.GetObject(Interop.NativeLibraryLoader.DecodeBase64Text("dABlAHgAdAA="), resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
     }
